@@ -26,7 +26,7 @@ namespace AppServices
 
             try
             {
-                ICryptoTransform tra_cifrado = tdes.CreateEncryptor();
+                using ICryptoTransform tra_cifrado = tdes.CreateEncryptor();
                 keyArray = tra_cifrado.TransformFinalBlock(Arreglo_a_Cifrar, 0, Arreglo_a_Cifrar.Length);                 
             }
             finally
@@ -60,7 +60,7 @@ namespace AppServices
 
             try
             {
-                ICryptoTransform cTransform = tdes.CreateDecryptor();
+                using ICryptoTransform cTransform = tdes.CreateDecryptor();
                 keyArray = cTransform.TransformFinalBlock(Arreglo_a_Cifrar, 0, Arreglo_a_Cifrar.Length);
             }
             finally
